@@ -49,8 +49,9 @@ public class ControlTests
     {
         DarkButton b = new DarkButton("安装", true) { Width = 120 };
         Assert.Equal(Theme.Emerald.ToArgb(), Paint(b).GetPixel(5, 22).ToArgb());
-        b.CustomAccent = Color.FromArgb(200, 60, 60);
-        Assert.Equal(b.CustomAccent.ToArgb(), Paint(b).GetPixel(5, 22).ToArgb());
+        Color accent = Color.FromArgb(200, 60, 60);
+        b.CustomAccent = accent;
+        Assert.Equal(accent.ToArgb(), Paint(b).GetPixel(5, 22).ToArgb());
         b.Enabled = false;
         Assert.Equal(Color.FromArgb(24, 28, 38).ToArgb(), Paint(b).GetPixel(5, 22).ToArgb());
     }
