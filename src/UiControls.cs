@@ -266,6 +266,8 @@ internal class DarkTermList : Control
             return;
         }
 
+        // Items may have shrunk since the last paint, so a stale scroll offset is clamped here.
+        ClampScroll();
         int maxS = MaxScroll();
         // Reserves extra right padding only when the scrollbar will be drawn, so cards do not run
         // under the thumb.

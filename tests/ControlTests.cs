@@ -135,6 +135,11 @@ public class ControlTests
         Send(list, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 100, 30, 2400));
         Paint(list);
         Assert.Equal(2, list.Items[0].Bounds.Y);
+
+        Send(list, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 100, 30, -1200));
+        list.Items.RemoveRange(2, 8);
+        Paint(list);
+        Assert.Equal(2, list.Items[0].Bounds.Y);
     }
 
     [Fact]
