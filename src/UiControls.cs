@@ -32,7 +32,7 @@ internal class DarkButton : Control
     {
         Graphics g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+        g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
         // Width and height are reduced by 1 so the 1 px border stays inside the client area.
         Rectangle r = new Rectangle(0, 0, Width - 1, Height - 1);
         Color bg, bd, tc;
@@ -89,7 +89,7 @@ internal class StrategyCard : Control
     {
         Graphics g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+        g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
         // Inset by 1 px on each side so the 1.4 px selected border is not clipped.
         Rectangle r = new Rectangle(1, 1, Width - 3, Height - 3);
         Color bg = Selected ? (hover ? Theme.BgSelectedHv : Theme.BgSelected) : (hover ? Theme.BgCardHover : Theme.BgCard);
@@ -253,7 +253,7 @@ internal class DarkTermList : Control
     {
         Graphics g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+        g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
         g.Clear(Theme.BgMain);
 
         if (Items.Count == 0)
@@ -380,7 +380,7 @@ internal class HeaderBar : Control
     {
         Graphics g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+        g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
         g.Clear(Theme.BgMain);
         // The logo is optional; the brand text is drawn at the same position either way.
         if (Logo != null) g.DrawImage(Logo, new Rectangle(20, 13, 36, 36));
@@ -404,7 +404,7 @@ internal class SectionBar : Control
     protected override void OnPaint(PaintEventArgs e)
     {
         Graphics g = e.Graphics;
-        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+        g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
         g.Clear(Theme.BgMain);
         TextRenderer.DrawText(g, TitleText, FSec, new Point(20, 8), Theme.TxtMain, TextFormatFlags.NoPadding);
     }
@@ -425,7 +425,7 @@ internal class FooterBar : Control
     protected override void OnPaint(PaintEventArgs e)
     {
         Graphics g = e.Graphics;
-        g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+        g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
         g.Clear(Theme.BgMain);
         // The hint is drawn in the bottom band of the bar, starting 54 px down, with a 20 px
         // margin on each side.
