@@ -234,8 +234,8 @@ internal class DarkTermList : Control
                         // Falls back to the terminal data folder when MQL5\Experts is absent; the
                         // path is quoted so folders containing spaces reach explorer as one
                         // argument.
-                        string p2 = Directory.Exists(ex) ? ex : it.Term.Data;
-                        Process.Start("explorer.exe", "\"" + p2 + "\"");
+                        string folder = Directory.Exists(ex) ? ex : it.Term.Data;
+                        Process.Start("explorer.exe", "\"" + folder + "\"");
                     }
                     catch { }
                     return;
