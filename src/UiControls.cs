@@ -340,7 +340,7 @@ internal class DarkTermList : Control
         {
             Rectangle fr = new Rectangle(0, Height - 14, Width - 16, 14);
             using (LinearGradientBrush fb = new LinearGradientBrush(fr,
-                Color.FromArgb(0, 11, 12, 16), Theme.BgMain, LinearGradientMode.Vertical))
+                Color.FromArgb(0, Theme.BgMain), Theme.BgMain, LinearGradientMode.Vertical))
                 g.FillRectangle(fb, fr);
         }
         if (maxS > 0)
@@ -354,7 +354,7 @@ internal class DarkTermList : Control
             int thY = 2 + (int)((Height - thH - 4) * ((double)scrollY / maxS));
             thumbRect = new Rectangle(Width - 14, thY, 6, thH);
             using (GraphicsPath tp = Theme.RoundRect(thumbRect, 3))
-            using (SolidBrush tb = new SolidBrush(Color.FromArgb(62, 72, 92))) g.FillPath(tb, tp);
+            using (SolidBrush tb = new SolidBrush(Theme.BorderHover)) g.FillPath(tb, tp);
         }
         else thumbRect = Rectangle.Empty;
     }
